@@ -1,0 +1,135 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DBMeasure
+{
+    public class TableSelectForm : Form
+    {
+        private TableSelectForm()
+        {
+            InitializeComponent();
+        }
+
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// The default ListBox selection mode allows at most one item, so the only cases are zero
+        /// or one selected.
+        /// </summary>
+        private void insertDataButton_Click(object sender, EventArgs e)
+        {
+            if(tableSelectListBox.SelectedItems.Count==0)
+                MessageBox.Show("Palun valige tabel, kuhu andmed sisestada");
+            if (tableSelectListBox.SelectedItems.Count == 1)
+            {
+                // A false result from checkTableIdentity is what allows the copy. A true result
+                // shows the message about differing fields.
+                if (!MainForm.Instance().checkTableIdentity(tableSelectListBox.SelectedItems[0].ToString()))
+                {
+                    // The copy runs only when checkTableEmpty returns false. Otherwise the user
+                    // sees the "table must be empty" message.
+                    if(MainForm.Instance().checkTableEmpty(tableSelectListBox.SelectedItems[0].ToString())==false)
+                    {    
+                        this.Hide();
+                        MainForm.Instance().Focus();
+                        MainForm.Instance().insertToAnotherTable(tableSelectListBox.SelectedItems[0].ToString());
+                    }
+                    else
+                        MessageBox.Show("Valitud tabel peab olema tühi");
+                }
+                    
+                else
+                    MessageBox.Show("Valitud tabelite väljad on erinevad.");
+            }
+
+        }
+
+        /// <summary>
+        /// Lists every table except the source table, so data cannot be copied into its own table.
+        /// </summary>
+        private void TableSelectForm_Load(object sender, EventArgs e)
+        {
+            string tableName = MainForm.Instance().SelectedTable;
+            for (int i = 0; i < MainForm.Instance().TableCount; i++)
+            {
+                if (MainForm.Instance()[i].tableName != tableName)
+                {
+                    tableSelectListBox.Items.Add(MainForm.Instance()[i].tableName);
+                }
+            }
+        }
+
+        public static void ShowForm()
+        {
+            TableSelectForm ts = new TableSelectForm();
+            ts.ShowDialog();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.tableSelectListBox = new System.Windows.Forms.ListBox();
+            this.tableSelectLable = new System.Windows.Forms.Label();
+            this.insertDataButton = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // tableSelectListBox
+            // 
+            this.tableSelectListBox.FormattingEnabled = true;
+            this.tableSelectListBox.Location = new System.Drawing.Point(45, 68);
+            this.tableSelectListBox.Name = "tableSelectListBox";
+            this.tableSelectListBox.Size = new System.Drawing.Size(180, 121);
+            this.tableSelectListBox.TabIndex = 0;
+            // 
+            // tableSelectLable
+            // 
+            this.tableSelectLable.AutoSize = true;
+            this.tableSelectLable.Location = new System.Drawing.Point(42, 41);
+            this.tableSelectLable.Name = "tableSelectLable";
+            this.tableSelectLable.Size = new System.Drawing.Size(183, 13);
+            this.tableSelectLable.TabIndex = 1;
+            this.tableSelectLable.Text = "Valige tabel, kuhu andmed sisestada:";
+            // 
+            // insertDataButton
+            // 
+            this.insertDataButton.Location = new System.Drawing.Point(87, 213);
+            this.insertDataButton.Name = "insertDataButton";
+            this.insertDataButton.Size = new System.Drawing.Size(93, 33);
+            this.insertDataButton.TabIndex = 2;
+            this.insertDataButton.Text = "Sisesta andmed";
+            this.insertDataButton.UseVisualStyleBackColor = true;
+            this.insertDataButton.Click += insertDataButton_Click;
+            // 
+            // TableSelectForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(269, 272);
+            this.Controls.Add(this.insertDataButton);
+            this.Controls.Add(this.tableSelectLable);
+            this.Controls.Add(this.tableSelectListBox);
+            this.Name = "TableSelectForm";
+            this.Text = "Tabeli valimine";
+            this.Load += TableSelectForm_Load;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        private System.Windows.Forms.ListBox tableSelectListBox;
+        private System.Windows.Forms.Label tableSelectLable;
+        private System.Windows.Forms.Button insertDataButton;
+
+
+    }
+}
