@@ -33,8 +33,9 @@ namespace DBMeasure
                 MainForm.Instance().UseBindVariable = false;
 
             }
-            // The dialog is hidden before any insert starts, so it does not sit over the main
-            // window while the insert runs.
+            // The dialog is ended and hidden before any insert starts, so it does not sit over the
+            // main window while the insert runs.
+            this.DialogResult = DialogResult.OK;
             this.Hide();
             // The checkbox result overrides the false value set above for child tables. Only the
             // unchecked path starts createInsertTableSql from this dialog.

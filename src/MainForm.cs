@@ -208,6 +208,7 @@ namespace DBMeasure
 			// 
 			// dataGridView1
 			// 
+			this.dataGridView1.AllowUserToAddRows = false;
 			this.dataGridView1.AllowUserToOrderColumns = true;
 			this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
 			this.dataGridView1.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.DisplayedHeaders;
@@ -324,7 +325,7 @@ namespace DBMeasure
 			this.insertAllToolStripMenuItem.Name = "insertAllToolStripMenuItem";
 			this.insertAllToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
 			this.insertAllToolStripMenuItem.Text = "Sisesta andmed";
-			this.insertAllToolStripMenuItem.Click += new System.EventHandler(this.insertAllToolStripMenuItem_Click);
+			this.insertAllToolStripMenuItem.Click += new System.EventHandler(this.insertAllButton_Click);
 			// 
 			// truncateTableToolStripMenuItem
 			// 

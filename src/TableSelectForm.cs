@@ -32,6 +32,7 @@ namespace DBMeasure
                     // sees the "table must be empty" message.
                     if(MainForm.Instance().checkTableEmpty(tableSelectListBox.SelectedItems[0].ToString())==false)
                     {    
+                        this.DialogResult = DialogResult.OK;
                         this.Hide();
                         MainForm.Instance().Focus();
                         MainForm.Instance().insertToAnotherTable(tableSelectListBox.SelectedItems[0].ToString());
