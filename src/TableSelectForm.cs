@@ -24,13 +24,11 @@ namespace DBMeasure
                 MessageBox.Show("Palun valige tabel, kuhu andmed sisestada");
             if (tableSelectListBox.SelectedItems.Count == 1)
             {
-                // A false result from checkTableIdentity is what allows the copy. A true result
-                // shows the message about differing fields.
-                if (!MainForm.Instance().checkTableIdentity(tableSelectListBox.SelectedItems[0].ToString()))
+                // The copy runs only when the target has the source table's columns and is empty;
+                // otherwise the user sees why.
+                if (MainForm.Instance().checkTableIdentity(tableSelectListBox.SelectedItems[0].ToString()))
                 {
-                    // The copy runs only when checkTableEmpty returns false. Otherwise the user
-                    // sees the "table must be empty" message.
-                    if(MainForm.Instance().checkTableEmpty(tableSelectListBox.SelectedItems[0].ToString())==false)
+                    if(MainForm.Instance().checkTableEmpty(tableSelectListBox.SelectedItems[0].ToString())==true)
                     {    
                         this.DialogResult = DialogResult.OK;
                         this.Hide();
