@@ -688,7 +688,7 @@ namespace DBMeasure
 							// Get command string for each table
 							if (tables[getTableNrByName(ParentTable)].dataTypes[col] == typeof(System.Int16))
 							{
-								sqlString = sqlString + randomNumber(10, 1000000).ToString();
+								sqlString = sqlString + randomNumber(10, Int16.MaxValue).ToString();
 							}
 							if (tables[getTableNrByName(ParentTable)].dataTypes[col] == typeof(System.Int32))
 							{
@@ -832,7 +832,7 @@ namespace DBMeasure
 							// Get command string for each table
 							if (tables[getTableNrByName(ParentTable)].dataTypes[j] == typeof(System.Int16))
 							{
-								sqlString = sqlString + randomNumber(10, 1000000).ToString();
+								sqlString = sqlString + randomNumber(10, Int16.MaxValue).ToString();
 							}
 							if (tables[getTableNrByName(ParentTable)].dataTypes[j] == typeof(System.Int32))
 							{
@@ -950,7 +950,7 @@ namespace DBMeasure
 						// Get command string for each table
 						if (tables[getTableNrByName(ChildTable)].dataTypes[i] == typeof(System.Int16))
 						{
-							sqlString = sqlString + randomNumber(10, 1000000).ToString();
+							sqlString = sqlString + randomNumber(10, Int16.MaxValue).ToString();
 						}
 						if (tables[getTableNrByName(ChildTable)].dataTypes[i] == typeof(System.Int32))
 						{
@@ -1451,7 +1451,7 @@ namespace DBMeasure
 						// Not identity
 						if (tables[getTableNrByName(ParentTable)].dataTypes[k+1] == typeof(System.Int16))
 						{
-							param[k].Value = randomNumber(10, 1000000);
+							param[k].Value = randomNumber(10, Int16.MaxValue);
 						}
 						if (tables[getTableNrByName(ParentTable)].dataTypes[k+1] == typeof(System.Int32))
 						{

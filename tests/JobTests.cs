@@ -101,6 +101,31 @@ public class JobTests
         Assert.Equal(3, Ui.Count(Ui.Postgres, "SELECT COUNT(*) FROM arve WHERE LENGTH(klient) > 0 AND summa >= 10 AND kuupaev IS NOT NULL"));
     });
 
+    [Fact]
+    public void InsertFitsSmallIntegerColumnsInBlocksAndBindVariables() => Ui.Run(() =>
+    {
+        Ui.WithTable(Ui.MySql, "pisike", "(pisike_id INT AUTO_INCREMENT PRIMARY KEY, arv SMALLINT)", () =>
+        {
+            Ui.Connect(Ui.MySql);
+            Ui.Check("pisike");
+            Ui.Generate(20, form =>
+            {
+                Ui.Get<CheckBox>(form, "blockCheckBox").Checked = true;
+                Ui.Get<NumericUpDown>(form, "blockCountFiled").Value = 5;
+            });
+            Assert.Empty(Ui.Click("insertButton"));
+            Assert.Equal(20, Ui.Count(Ui.MySql, "SELECT COUNT(*) FROM pisike WHERE arv >= 10"));
+        });
+        Ui.WithTable(Ui.Postgres, "pisike", "(pisike_id SERIAL PRIMARY KEY, arv SMALLINT)", () =>
+        {
+            Ui.Connect(Ui.Postgres);
+            Ui.Check("pisike");
+            Ui.Generate(20, form => Ui.Get<CheckBox>(form, "bindVariableCheckBox").Checked = true);
+            Assert.Empty(Ui.Click("insertButton"));
+            Assert.Equal(20, Ui.Count(Ui.Postgres, "SELECT COUNT(*) FROM pisike WHERE arv >= 10"));
+        });
+    });
+
     static long IndexCount(string system, string column)
     {
         string name = "ix_arve_" + column;
