@@ -55,6 +55,7 @@ namespace DBMeasure
         {
             GenerateForm ts = new GenerateForm();
             ts.ShowDialog();
+            ts.Dispose();
         }
 
         private void GenerateForm_Load(object sender, EventArgs e)

@@ -765,6 +765,8 @@ namespace DBMeasure
 			catch (Exception exceptionInfo)
 			{
 				temp = exceptionInfo.ToString();
+				if (theFile != null)
+					theFile.Close();
 				MessageBox.Show("Faili: insert.sql genereerimine ebaõnnestus");
 			}
 		}
@@ -900,6 +902,8 @@ namespace DBMeasure
 			catch (Exception exceptionInfo)
 			{
 				temp = exceptionInfo.ToString();
+				if (theFile != null)
+					theFile.Close();
 				MessageBox.Show("Faili: insert.sql genereerimine ebaõnnestus");
 			}
 		}
@@ -1495,9 +1499,7 @@ namespace DBMeasure
 						// Save time it ended
 						timeItStopped = DateTime.Now;
 
-						// Only the time of day is subtracted, so a run that crosses midnight
-						// reports a negative elapsed time.
-						totalTime = timeItStopped.TimeOfDay - timeItStarted.TimeOfDay;
+						totalTime = timeItStopped - timeItStarted;
 
 						// Write to console
 						Console.WriteLine(sleepCounter + ";" + totalTime.TotalMilliseconds);
@@ -1520,6 +1522,8 @@ namespace DBMeasure
 			catch (Exception exceptionInfo)
 			{
 				temp = exceptionInfo.ToString();
+				if (writer != null)
+					writer.Close();
 				MessageBox.Show("Andmete sisestamine ebaõnnestus");
 			}
 		}
@@ -1643,7 +1647,7 @@ namespace DBMeasure
 							// Save time it ended
 							timeItStopped = DateTime.Now;
 
-							totalTime = timeItStopped.TimeOfDay - timeItStarted.TimeOfDay;
+							totalTime = timeItStopped - timeItStarted;
 
 							// Write to console
 							Console.WriteLine(sleepCounter + ";" + totalTime.TotalMilliseconds);
@@ -1941,6 +1945,8 @@ namespace DBMeasure
 			catch (Exception exceptionInfo)
 			{
 				temp = exceptionInfo.ToString();
+				if (connection != null)
+					connection.Close();
 				MessageBox.Show("Ühendamisel tekkis mingi jama");
 			}
 		}
@@ -2289,6 +2295,7 @@ namespace DBMeasure
 			catch (System.Exception exceptionInfo)
 			{
 				temp = exceptionInfo.ToString();
+				MessageBox.Show("Tabelite tühjendamine ebaõnnestus");
 			}
 		}
 
@@ -2423,7 +2430,7 @@ namespace DBMeasure
 				timeItStopped = DateTime.Now;
 
 				// Calculate total time
-				totalTime = timeItStopped.TimeOfDay - timeItStarted.TimeOfDay;
+				totalTime = timeItStopped - timeItStarted;
 
 				Console.WriteLine(";" + totalTime.TotalMilliseconds);
 				writer.WriteLine(";" + totalTime.TotalMilliseconds);
@@ -2440,6 +2447,8 @@ namespace DBMeasure
 			catch (System.Exception exceptionInfo)
 			{
 				temp = exceptionInfo.ToString();
+				if (writer != null)
+					writer.Close();
 				MessageBox.Show("Tabelisse " + table + " andmete sisestamine ebaõnnestus");
 			}
 		}

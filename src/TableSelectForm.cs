@@ -64,6 +64,7 @@ namespace DBMeasure
         {
             TableSelectForm ts = new TableSelectForm();
             ts.ShowDialog();
+            ts.Dispose();
         }
 
         protected override void Dispose(bool disposing)
