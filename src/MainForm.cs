@@ -1801,6 +1801,7 @@ namespace DBMeasure
 		{
 			About about = new About();
 			about.ShowDialog();
+			about.Dispose();
 		}
 
 		// Edit SQL and show in data grid view
