@@ -21,10 +21,10 @@ namespace DBMeasure
             this.subRecLabel1 = new System.Windows.Forms.Label();
             this.subRecCountMin = new System.Windows.Forms.NumericUpDown();
             this.subRecCountMax = new System.Windows.Forms.NumericUpDown();
-            this.subRecTable2 = new System.Windows.Forms.Label();
+            this.subRecLabel2 = new System.Windows.Forms.Label();
             this.blockCheckBox = new System.Windows.Forms.CheckBox();
             this.blockLabel = new System.Windows.Forms.Label();
-            this.blockCountFiled = new System.Windows.Forms.NumericUpDown();
+            this.blockCountField = new System.Windows.Forms.NumericUpDown();
             this.outStepLabel = new System.Windows.Forms.Label();
             this.outStepField = new System.Windows.Forms.NumericUpDown();
             this.blockPanel = new System.Windows.Forms.Panel();
@@ -33,7 +33,7 @@ namespace DBMeasure
             ((System.ComponentModel.ISupportInitialize)(this.recordCountField)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.subRecCountMin)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.subRecCountMax)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.blockCountFiled)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.blockCountField)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.outStepField)).BeginInit();
             this.blockPanel.SuspendLayout();
             this.mainPanel.SuspendLayout();
@@ -133,14 +133,14 @@ namespace DBMeasure
             0,
             0});
             // 
-            // subRecTable2
+            // subRecLabel2
             // 
-            this.subRecTable2.AutoSize = true;
-            this.subRecTable2.Location = new System.Drawing.Point(87, 63);
-            this.subRecTable2.Name = "subRecTable2";
-            this.subRecTable2.Size = new System.Drawing.Size(30, 13);
-            this.subRecTable2.TabIndex = 8;
-            this.subRecTable2.Text = "kuni:";
+            this.subRecLabel2.AutoSize = true;
+            this.subRecLabel2.Location = new System.Drawing.Point(87, 63);
+            this.subRecLabel2.Name = "subRecLabel2";
+            this.subRecLabel2.Size = new System.Drawing.Size(30, 13);
+            this.subRecLabel2.TabIndex = 8;
+            this.subRecLabel2.Text = "kuni:";
             // 
             // blockCheckBox
             // 
@@ -162,24 +162,24 @@ namespace DBMeasure
             this.blockLabel.TabIndex = 11;
             this.blockLabel.Text = "Kirjete arv blokis:";
             // 
-            // blockCountFiled
+            // blockCountField
             // 
-            this.blockCountFiled.Enabled = false;
-            this.blockCountFiled.Location = new System.Drawing.Point(108, 30);
-            this.blockCountFiled.Maximum = new decimal(new int[] {
+            this.blockCountField.Enabled = false;
+            this.blockCountField.Location = new System.Drawing.Point(108, 30);
+            this.blockCountField.Maximum = new decimal(new int[] {
             1000000000,
             0,
             0,
             0});
-            this.blockCountFiled.Minimum = new decimal(new int[] {
+            this.blockCountField.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.blockCountFiled.Name = "blockCountFiled";
-            this.blockCountFiled.Size = new System.Drawing.Size(78, 20);
-            this.blockCountFiled.TabIndex = 10;
-            this.blockCountFiled.Value = new decimal(new int[] {
+            this.blockCountField.Name = "blockCountField";
+            this.blockCountField.Size = new System.Drawing.Size(78, 20);
+            this.blockCountField.TabIndex = 10;
+            this.blockCountField.Value = new decimal(new int[] {
             1,
             0,
             0,
@@ -219,7 +219,7 @@ namespace DBMeasure
             // blockPanel
             // 
             this.blockPanel.Controls.Add(this.blockCheckBox);
-            this.blockPanel.Controls.Add(this.blockCountFiled);
+            this.blockPanel.Controls.Add(this.blockCountField);
             this.blockPanel.Controls.Add(this.blockLabel);
             this.blockPanel.Location = new System.Drawing.Point(277, 98);
             this.blockPanel.Name = "blockPanel";
@@ -235,7 +235,7 @@ namespace DBMeasure
             this.mainPanel.Controls.Add(this.recordCountField);
             this.mainPanel.Controls.Add(this.outStepField);
             this.mainPanel.Controls.Add(this.recordLabel);
-            this.mainPanel.Controls.Add(this.subRecTable2);
+            this.mainPanel.Controls.Add(this.subRecLabel2);
             this.mainPanel.Controls.Add(this.subRecLabel1);
             this.mainPanel.Controls.Add(this.subRecCountMax);
             this.mainPanel.Location = new System.Drawing.Point(12, 12);
@@ -267,7 +267,7 @@ namespace DBMeasure
             ((System.ComponentModel.ISupportInitialize)(this.recordCountField)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.subRecCountMin)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.subRecCountMax)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.blockCountFiled)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.blockCountField)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.outStepField)).EndInit();
             this.blockPanel.ResumeLayout(false);
             this.blockPanel.PerformLayout();
@@ -283,10 +283,10 @@ namespace DBMeasure
         private System.Windows.Forms.Label subRecLabel1;
         private System.Windows.Forms.NumericUpDown subRecCountMin;
         private System.Windows.Forms.NumericUpDown subRecCountMax;
-        private System.Windows.Forms.Label subRecTable2;
+        private System.Windows.Forms.Label subRecLabel2;
         private System.Windows.Forms.CheckBox blockCheckBox;
         private System.Windows.Forms.Label blockLabel;
-        private System.Windows.Forms.NumericUpDown blockCountFiled;
+        private System.Windows.Forms.NumericUpDown blockCountField;
         private System.Windows.Forms.Label outStepLabel;
         private System.Windows.Forms.NumericUpDown outStepField;
         private System.Windows.Forms.Panel blockPanel;

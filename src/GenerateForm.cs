@@ -24,7 +24,7 @@ namespace DBMeasure
         private void okButton_Click(object sender, EventArgs e)
         {
             MainForm.Instance().RecordCount = (int)recordCountField.Value;
-            MainForm.Instance().BlockSize = (int)blockCountFiled.Value;
+            MainForm.Instance().BlockSize = (int)blockCountField.Value;
             MainForm.Instance().WriteOutStep = (int)outStepField.Value;
             if (MainForm.Instance().ChildTable != "")
             {
@@ -72,7 +72,7 @@ namespace DBMeasure
                 subRecCountMin.Hide();
                 subRecCountMax.Hide();
                 subRecLabel1.Hide();
-                subRecTable2.Hide();
+                subRecLabel2.Hide();
                 mainPanel.Left = 20;
                 mainPanel.Top = 20;
                 blockPanel.Left = 35;
@@ -91,13 +91,13 @@ namespace DBMeasure
         private void blockCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if(blockCheckBox.Checked==false){
-                blockCountFiled.Enabled = false;
-                blockCountFiled.Value = 1;
+                blockCountField.Enabled = false;
+                blockCountField.Value = 1;
                 bindVariableCheckBox.Enabled = true;
             }
             else
             {
-                blockCountFiled.Enabled = true;
+                blockCountField.Enabled = true;
                 bindVariableCheckBox.Enabled = false;
             }
         }

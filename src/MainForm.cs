@@ -455,7 +455,7 @@ namespace DBMeasure
 			this.Name = "MainForm";
 			this.Text = "Andmebaaside efektiivsuse mõõtja";
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
-			this.Load += new System.EventHandler(this.databaseForm_Load);
+			this.Load += new System.EventHandler(this.MainForm_Load);
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
 			this.menuStrip.ResumeLayout(false);
 			this.menuStrip.PerformLayout();
@@ -473,7 +473,7 @@ namespace DBMeasure
 			return instance;
 		}
 
-		// Connection accessor
+		// Table accessor
 		public TableStructure this[int index]
 		{ 
 			get { return tables[index]; } 
@@ -1273,7 +1273,7 @@ namespace DBMeasure
 			this.Close();
 		}
 
-		private void databaseForm_Load(object sender, System.EventArgs e)
+		private void MainForm_Load(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -1369,7 +1369,7 @@ namespace DBMeasure
 			int cols;
 			OdbcParameter[] param;
 			int c;
-			int sleepCounter, j, k;
+			int insertCounter, j, k;
 			DateTime timeItStarted, timeItStopped;
 			TimeSpan totalTime;
 			string temp;
@@ -1428,8 +1428,8 @@ namespace DBMeasure
 				// Save time it started
 				timeItStarted = DateTime.Now;
 
-				// For sleeptimer
-				sleepCounter = 0;
+				// Count inserted rows
+				insertCounter = 0;
 
 				// Console write
 				Console.WriteLine(databaseComboBox.Text);
@@ -1490,11 +1490,11 @@ namespace DBMeasure
 					// Execute, ignore parens
 					command.ExecuteNonQuery();
 
-					sleepCounter++;
+					insertCounter++;
 
 					// writeOutStep must not be 0, or the modulo throws and the insert run stops
 					// through the catch.
-					if (sleepCounter % writeOutStep == 0)
+					if (insertCounter % writeOutStep == 0)
 					{
 						// Save time it ended
 						timeItStopped = DateTime.Now;
@@ -1502,10 +1502,10 @@ namespace DBMeasure
 						totalTime = timeItStopped - timeItStarted;
 
 						// Write to console
-						Console.WriteLine(sleepCounter + ";" + totalTime.TotalMilliseconds);
+						Console.WriteLine(insertCounter + ";" + totalTime.TotalMilliseconds);
 
 						// Write to file
-						writer.WriteLine(sleepCounter + ";" + totalTime.TotalMilliseconds);
+						writer.WriteLine(insertCounter + ";" + totalTime.TotalMilliseconds);
 					}
 
 					// Clear command parameters
@@ -1535,7 +1535,7 @@ namespace DBMeasure
 			StreamWriter writer = null;
 			FileStream theFile2;
 			StreamReader reader = null;
-			int sleepCounter;
+			int insertCounter;
 			DateTime timeItStarted, timeItStopped;
 			TimeSpan totalTime;
 			string temp;
@@ -1567,7 +1567,7 @@ namespace DBMeasure
 				
 
 
-				sleepCounter = 0;
+				insertCounter = 0;
 
 				// Write start charcateristcis into results.txt
 				try
@@ -1594,7 +1594,7 @@ namespace DBMeasure
 						// Execute
 						command.ExecuteNonQuery();
 
-						sleepCounter++;
+						insertCounter++;
 
 						// Connected table
 						if (ChildTable != "")
@@ -1642,7 +1642,7 @@ namespace DBMeasure
 
 						// Every writeOutStep parents one "count;elapsed ms" line is added to
 						// results.txt; child inserts are counted in the time but not in the count.
-						if (sleepCounter % writeOutStep == 0)
+						if (insertCounter % writeOutStep == 0)
 						{
 							// Save time it ended
 							timeItStopped = DateTime.Now;
@@ -1650,10 +1650,10 @@ namespace DBMeasure
 							totalTime = timeItStopped - timeItStarted;
 
 							// Write to console
-							Console.WriteLine(sleepCounter + ";" + totalTime.TotalMilliseconds);
+							Console.WriteLine(insertCounter + ";" + totalTime.TotalMilliseconds);
 
 							// Write to file
-							writer.WriteLine(sleepCounter + ";" + totalTime.TotalMilliseconds);
+							writer.WriteLine(insertCounter + ";" + totalTime.TotalMilliseconds);
 						}
 					}
 				}
@@ -2241,7 +2241,7 @@ namespace DBMeasure
 		// Truncate tables of all dbsys
 		private void truncateTableToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			int dbCounter, tableCount;
+			int dbCounter, tableCounter;
 			string temp;
 
 			try
@@ -2275,10 +2275,10 @@ namespace DBMeasure
 					}
 
 					// Loop through tables
-					for (tableCount = 0; tableCount < tables.Length; tableCount++)
+					for (tableCounter = 0; tableCounter < tables.Length; tableCounter++)
 					{
 						// Trunmcar tabel name
-						sqlRichTextBox.Text = "TRUNCATE TABLE " + tables[tableCount].tableName;
+						sqlRichTextBox.Text = "TRUNCATE TABLE " + tables[tableCounter].tableName;
 						this.executeButton_Click(null, null);
 					}
 

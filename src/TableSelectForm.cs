@@ -79,7 +79,7 @@ namespace DBMeasure
         private void InitializeComponent()
         {
             this.tableSelectListBox = new System.Windows.Forms.ListBox();
-            this.tableSelectLable = new System.Windows.Forms.Label();
+            this.tableSelectLabel = new System.Windows.Forms.Label();
             this.insertDataButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -91,14 +91,14 @@ namespace DBMeasure
             this.tableSelectListBox.Size = new System.Drawing.Size(180, 121);
             this.tableSelectListBox.TabIndex = 0;
             // 
-            // tableSelectLable
+            // tableSelectLabel
             // 
-            this.tableSelectLable.AutoSize = true;
-            this.tableSelectLable.Location = new System.Drawing.Point(42, 41);
-            this.tableSelectLable.Name = "tableSelectLable";
-            this.tableSelectLable.Size = new System.Drawing.Size(183, 13);
-            this.tableSelectLable.TabIndex = 1;
-            this.tableSelectLable.Text = "Valige tabel, kuhu andmed sisestada:";
+            this.tableSelectLabel.AutoSize = true;
+            this.tableSelectLabel.Location = new System.Drawing.Point(42, 41);
+            this.tableSelectLabel.Name = "tableSelectLabel";
+            this.tableSelectLabel.Size = new System.Drawing.Size(183, 13);
+            this.tableSelectLabel.TabIndex = 1;
+            this.tableSelectLabel.Text = "Valige tabel, kuhu andmed sisestada:";
             // 
             // insertDataButton
             // 
@@ -116,7 +116,7 @@ namespace DBMeasure
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(269, 272);
             this.Controls.Add(this.insertDataButton);
-            this.Controls.Add(this.tableSelectLable);
+            this.Controls.Add(this.tableSelectLabel);
             this.Controls.Add(this.tableSelectListBox);
             this.Name = "TableSelectForm";
             this.Text = "Tabeli valimine";
@@ -127,7 +127,7 @@ namespace DBMeasure
         }
 
         private System.Windows.Forms.ListBox tableSelectListBox;
-        private System.Windows.Forms.Label tableSelectLable;
+        private System.Windows.Forms.Label tableSelectLabel;
         private System.Windows.Forms.Button insertDataButton;
 
 

@@ -111,7 +111,7 @@ public class JobTests
             Ui.Generate(20, form =>
             {
                 Ui.Get<CheckBox>(form, "blockCheckBox").Checked = true;
-                Ui.Get<NumericUpDown>(form, "blockCountFiled").Value = 5;
+                Ui.Get<NumericUpDown>(form, "blockCountField").Value = 5;
             });
             Assert.Empty(Ui.Click("insertButton"));
             Assert.Equal(20, Ui.Count(Ui.MySql, "SELECT COUNT(*) FROM pisike WHERE arv >= 10"));

@@ -47,7 +47,7 @@ public class RuleTests
         Action<Form> blocksOfTwo = form =>
         {
             Ui.Get<CheckBox>(form, "blockCheckBox").Checked = true;
-            Ui.Get<NumericUpDown>(form, "blockCountFiled").Value = 2;
+            Ui.Get<NumericUpDown>(form, "blockCountField").Value = 2;
         };
         Ui.Connect(Ui.Postgres);
         Ui.Check("arve");
