@@ -589,7 +589,7 @@ namespace DBMeasure
 					for (int i = 0; i < tables[getTableNrByName(checkedItem1)].columnNames.Length; i++)
 					{
 						// Parent and child table is found
-						if (tables[getTableNrByName(checkedItem1)].columnNames[i].ToString().ToLower() == checkedItem2.ToLower() + "_id")
+						if (tables[getTableNrByName(checkedItem1)].columnNames[i].ToLower() == checkedItem2.ToLower() + "_id")
 						{
 							ParentTable = checkedItem2;
 							ChildTable = checkedItem1;
@@ -605,7 +605,7 @@ namespace DBMeasure
 					for (int i = 0; i < tables[getTableNrByName(checkedItem2)].columnNames.Length; i++)
 					{
 						// Parent and child table is found
-						if (tables[getTableNrByName(checkedItem2)].columnNames[i].ToString().ToLower() == checkedItem1.ToLower() + "_id")
+						if (tables[getTableNrByName(checkedItem2)].columnNames[i].ToLower() == checkedItem1.ToLower() + "_id")
 						{
 							ParentTable = checkedItem1;
 							ChildTable = checkedItem2;
@@ -618,9 +618,8 @@ namespace DBMeasure
 					return 0;
 				}
 			}
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				string errStr = exceptionInfo.ToString();
 				MessageBox.Show("Tabelite vahelise seose leidmisel tekkis jama");
 			}
 
@@ -637,7 +636,6 @@ namespace DBMeasure
 			string sqlString;
 			string preInsertSqlString;
 			int cols;
-			string temp;
 
 			try
 			{
@@ -704,7 +702,7 @@ namespace DBMeasure
 							}
 							if (tables[getTableNrByName(ParentTable)].dataTypes[col] == typeof(System.DateTime))
 							{
-								sqlString = sqlString + "'" + formatDate(randomDate(currentDate, currentDate)).ToString() + "'";
+								sqlString = sqlString + "'" + formatDate(randomDate(currentDate, currentDate)) + "'";
 							}
 							if (tables[getTableNrByName(ParentTable)].dataTypes[col] == typeof(System.String))
 							{
@@ -762,9 +760,8 @@ namespace DBMeasure
 				writer.Close();
 				theFile.Close();
 			}
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				temp = exceptionInfo.ToString();
 				if (theFile != null)
 					theFile.Close();
 				MessageBox.Show("Faili: insert.sql genereerimine ebaõnnestus");
@@ -780,7 +777,6 @@ namespace DBMeasure
 			int i;
 			string sqlString;
 			int cols;
-			string temp;
 
 			try
 			{
@@ -850,7 +846,7 @@ namespace DBMeasure
 							}
 							if (tables[getTableNrByName(ParentTable)].dataTypes[j] == typeof(System.DateTime))
 							{
-								sqlString = sqlString + "'" + formatDate(randomDate(currentDate, currentDate)).ToString() + "'";
+								sqlString = sqlString + "'" + formatDate(randomDate(currentDate, currentDate)) + "'";
 							}
 							if (tables[getTableNrByName(ParentTable)].dataTypes[j] == typeof(System.String))
 							{
@@ -899,9 +895,8 @@ namespace DBMeasure
 				writer.Close();
 				theFile.Close();
 			}
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				temp = exceptionInfo.ToString();
 				if (theFile != null)
 					theFile.Close();
 				MessageBox.Show("Faili: insert.sql genereerimine ebaõnnestus");
@@ -914,7 +909,6 @@ namespace DBMeasure
 			DateTime currentDate;
 			string sqlString;
 			int cols;
-			string temp;
 
 			try
 			{
@@ -970,7 +964,7 @@ namespace DBMeasure
 						}
 						if (tables[getTableNrByName(ChildTable)].dataTypes[i] == typeof(System.DateTime))
 						{
-							sqlString = sqlString + "'" + formatDate(randomDate(currentDate, currentDate)).ToString() + "'";
+							sqlString = sqlString + "'" + formatDate(randomDate(currentDate, currentDate)) + "'";
 						}
 						if (tables[getTableNrByName(ChildTable)].dataTypes[i] == typeof(System.String))
 						{
@@ -995,9 +989,8 @@ namespace DBMeasure
 
 				return sqlString;
 			}
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				temp = exceptionInfo.ToString();
 				MessageBox.Show("Alamtabelisse kirje lisamise päringu genereerimine ebaõnnestus");
 				// An empty string is returned on failure, and the caller still sends it to the
 				// database.
@@ -1038,7 +1031,6 @@ namespace DBMeasure
 
 
 					// Read in table columns types etc.
-					dataTable = new DataTable();
 					dataTable = dataSet.Tables[tempTableName];
 
 					// Save # of columns
@@ -1063,9 +1055,8 @@ namespace DBMeasure
 					}
 				}
 			}
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				string errStr = exceptionInfo.ToString();
 				MessageBox.Show("Tabelite struktuuri kirjutamine ebaõnnestus");
 			}
 		}
@@ -1119,7 +1110,6 @@ namespace DBMeasure
 			FileStream theFile;
 			StreamReader reader;
 			string line;
-			string temp;
 
 			// Check file
 			if (checkFile("conf.txt"))
@@ -1162,9 +1152,8 @@ namespace DBMeasure
 						}
 					}
 				}
-				catch (Exception exceptionInfo)
+				catch (Exception)
 				{
-					temp = exceptionInfo.ToString();
 					MessageBox.Show("Faili: conf.txt lugemisel tekkis jama");
 				}
 
@@ -1296,8 +1285,6 @@ namespace DBMeasure
 				executeButton.Enabled = false;
 				// Generate data
 				generateButton.Enabled = false;
-				// Generate data
-				generateButton.Enabled = false;
 				// Drop indexes
 				dropIndexButton.Enabled = false;
 				// Create indexes
@@ -1312,9 +1299,8 @@ namespace DBMeasure
 				insertToAnotherTableButton.Enabled = false;
 
 			}
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				string errStr = exceptionInfo.ToString();
 			}
 	}
 
@@ -1353,9 +1339,8 @@ namespace DBMeasure
 				sqlRichTextBox.Clear();
 				dataGridView1.DataSource = null;
 			}
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				string errStr = exceptionInfo.ToString();
 				MessageBox.Show("Ühenduse lõpetamisel tekkis mingi jama");
 			}
 		}
@@ -1372,7 +1357,6 @@ namespace DBMeasure
 			int insertCounter, j, k;
 			DateTime timeItStarted, timeItStopped;
 			TimeSpan totalTime;
-			string temp;
 
 			try
 			{
@@ -1519,9 +1503,8 @@ namespace DBMeasure
 				writer.Close();
 				theFile.Close();
 			}
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				temp = exceptionInfo.ToString();
 				if (writer != null)
 					writer.Close();
 				MessageBox.Show("Andmete sisestamine ebaõnnestus");
@@ -1538,7 +1521,6 @@ namespace DBMeasure
 			int insertCounter;
 			DateTime timeItStarted, timeItStopped;
 			TimeSpan totalTime;
-			string temp;
 
 			// Bind mode inserts generated values directly and does not read insert.sql.
 			if (UseBindVariable == true)
@@ -1658,9 +1640,8 @@ namespace DBMeasure
 					}
 				}
 
-				catch (Exception exceptionInfo)	
+				catch (Exception)	
 				{
-					temp = exceptionInfo.ToString();
 					MessageBox.Show("Andmete sisestamine ebaõnnestus");
 				}
 
@@ -1852,9 +1833,8 @@ namespace DBMeasure
 						dataGridView1.Refresh();
 						dataAdapter.Update(dataSet, tableName);
 					}
-					catch (System.Exception exceptionInfo)
+					catch (System.Exception)
 					{
-						string errStr = exceptionInfo.ToString();
 						MessageBox.Show("Päringu teostamine ebaõnnestus");
 					}
 				}
@@ -1864,9 +1844,8 @@ namespace DBMeasure
 					{
 						command.ExecuteNonQuery();
 					}
-					catch (System.Exception exceptionInfo2)
+					catch (System.Exception)
 					{
-						string errStr = exceptionInfo2.ToString();
 						MessageBox.Show("Päringu teostamine ebaõnnestus");
 					}
 				}
@@ -1876,8 +1855,6 @@ namespace DBMeasure
 		// Connect event
 		private void connectButton_Click(object sender, System.EventArgs e)
 		{
-			string temp;
-
 			// Try and connect, get data
 			try
 			{
@@ -1943,9 +1920,8 @@ namespace DBMeasure
 				random = new Random(100);
 			}
 			// Ex
-			catch (Exception exceptionInfo)
+			catch (Exception)
 			{
-				temp = exceptionInfo.ToString();
 				if (connection != null)
 					connection.Close();
 				MessageBox.Show("Ühendamisel tekkis mingi jama");
@@ -1958,43 +1934,42 @@ namespace DBMeasure
 			// Print text
 			string tempText = sqlRichTextBox.Text;
 
-			string[] tempLines = new string[4];
 			string newText = "";
 			
 			// Split
-			tempLines = tempText.Split(new Char[] {' '});
+			string[] tempLines = tempText.Split(new Char[] {' '});
 
 			// Loop through temp
 			for (int i = 0; i < tempLines.Length; i++)
 			{
 				// Add upper case
-				if (    tempLines[i].ToString().ToLower() == "select" 
-					 || tempLines[i].ToString().ToLower() == "into"
-					 || tempLines[i].ToString().ToLower() == "from"
-					 || tempLines[i].ToString().ToLower() == "by"
-					 || tempLines[i].ToString().ToLower() == "insert"
-					 || tempLines[i].ToString().ToLower() == "values"
-					 || tempLines[i].ToString().ToLower() == "drop" 
-					 || tempLines[i].ToString().ToLower() == "table" 
-					 || tempLines[i].ToString().ToLower() == "create" 
-					 || tempLines[i].ToString().ToLower() == "truncate" 
-					 || tempLines[i].ToString().ToLower() == "update" 
-					 || tempLines[i].ToString().ToLower() == "on"
-					 || tempLines[i].ToString().ToLower() == "trigger" 
-					 || tempLines[i].ToString().ToLower() == "for"
-					 || tempLines[i].ToString().ToLower() == "before"
-					 || tempLines[i].ToString().ToLower() == "each"
-					 || tempLines[i].ToString().ToLower() == "with"
-					 || tempLines[i].ToString().ToLower() == "start"
-					 || tempLines[i].ToString().ToLower() == "not"
-					 || tempLines[i].ToString().ToLower() == "null"
-					 || tempLines[i].ToString().ToLower() == "primary"
-					 || tempLines[i].ToString().ToLower() == "key"
-					 || tempLines[i].ToString().ToLower() == "constraint"
-					 || tempLines[i].ToString().ToLower() == "foreign"
-					 || tempLines[i].ToString().ToLower() == "sequence"
-					 || tempLines[i].ToString().ToLower() == "set"
-					 || tempLines[i].ToString().ToLower() == "show"
+				if (    tempLines[i].ToLower() == "select" 
+					 || tempLines[i].ToLower() == "into"
+					 || tempLines[i].ToLower() == "from"
+					 || tempLines[i].ToLower() == "by"
+					 || tempLines[i].ToLower() == "insert"
+					 || tempLines[i].ToLower() == "values"
+					 || tempLines[i].ToLower() == "drop" 
+					 || tempLines[i].ToLower() == "table" 
+					 || tempLines[i].ToLower() == "create" 
+					 || tempLines[i].ToLower() == "truncate" 
+					 || tempLines[i].ToLower() == "update" 
+					 || tempLines[i].ToLower() == "on"
+					 || tempLines[i].ToLower() == "trigger" 
+					 || tempLines[i].ToLower() == "for"
+					 || tempLines[i].ToLower() == "before"
+					 || tempLines[i].ToLower() == "each"
+					 || tempLines[i].ToLower() == "with"
+					 || tempLines[i].ToLower() == "start"
+					 || tempLines[i].ToLower() == "not"
+					 || tempLines[i].ToLower() == "null"
+					 || tempLines[i].ToLower() == "primary"
+					 || tempLines[i].ToLower() == "key"
+					 || tempLines[i].ToLower() == "constraint"
+					 || tempLines[i].ToLower() == "foreign"
+					 || tempLines[i].ToLower() == "sequence"
+					 || tempLines[i].ToLower() == "set"
+					 || tempLines[i].ToLower() == "show"
 					)
 				{
 
@@ -2043,7 +2018,6 @@ namespace DBMeasure
 		private void truncateTableButton_Click(object sender, System.EventArgs e)
 		{
 			int tableCounter;
-			string temp;
 
 			try
 			{
@@ -2100,9 +2074,8 @@ namespace DBMeasure
 				// Clear sqlRichTextBox
 				sqlRichTextBox.Text = "";
 			}
-			catch (System.Exception exceptionInfo)
+			catch (System.Exception)
 			{
-				temp = exceptionInfo.ToString();
 				MessageBox.Show("Tabeli tühjendamine ebaõnnestus");
 			}
 		}
@@ -2111,7 +2084,6 @@ namespace DBMeasure
 		private void dropIndexButton_Click(object sender, System.EventArgs e)
 		{
 			int tableCounter, tableSelected, columnCount;
-			string temp;
 
 			try
 			{
@@ -2177,9 +2149,8 @@ namespace DBMeasure
 				// Clear sqlRichTextBox
 				sqlRichTextBox.Text = "";
 			}
-			catch (System.Exception exceptionInfo)
+			catch (System.Exception)
 			{
-				temp = exceptionInfo.ToString();
 				MessageBox.Show("Indeksi kustutamine ebaõnnestus");
 			}
 		}
@@ -2188,7 +2159,6 @@ namespace DBMeasure
 		private void createIndexButton_Click(object sender, System.EventArgs e)
 		{
 			int tableCounter, tableSelected, columnCount;
-			string temp;
 
 			try
 			{
@@ -2231,9 +2201,8 @@ namespace DBMeasure
 				// Clear sqlRichTextBox
 				sqlRichTextBox.Text = "";
 			}
-			catch (System.Exception exceptionInfo)
+			catch (System.Exception)
 			{
-				temp = exceptionInfo.ToString();
 				MessageBox.Show("Indeksi loomine ebaõnnestus");
 			}
 		}
@@ -2242,7 +2211,6 @@ namespace DBMeasure
 		private void truncateTableToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			int dbCounter, tableCounter;
-			string temp;
 
 			try
 			{
@@ -2293,9 +2261,8 @@ namespace DBMeasure
 					sqlRichTextBox.Text = "";
 				}
 			}
-			catch (System.Exception exceptionInfo)
+			catch (System.Exception)
 			{
-				temp = exceptionInfo.ToString();
 				MessageBox.Show("Tabelite tühjendamine ebaõnnestus");
 			}
 		}
@@ -2359,8 +2326,6 @@ namespace DBMeasure
 
 			// spenth time
 			TimeSpan totalTime;
-
-			string temp;
 
 			// Main try
 			try
@@ -2445,9 +2410,8 @@ namespace DBMeasure
 
 				MessageBox.Show("Tabelisse " + table + " andmete sisestamine õnnestus");
 			}
-			catch (System.Exception exceptionInfo)
+			catch (System.Exception)
 			{
-				temp = exceptionInfo.ToString();
 				if (writer != null)
 					writer.Close();
 				MessageBox.Show("Tabelisse " + table + " andmete sisestamine ebaõnnestus");
@@ -2458,7 +2422,6 @@ namespace DBMeasure
 		public bool checkTableIdentity(string table)
 		{
 			int toCols, fromCols, c, d;
-			string temp;
 			
 			try
 			{
@@ -2490,9 +2453,8 @@ namespace DBMeasure
 					}
 				}
 			}
-			catch (System.Exception exceptionInfo)
+			catch (System.Exception)
 			{
-				temp = exceptionInfo.ToString();
 				MessageBox.Show("Tabelite võrdluse kontroll ebaõnnestus");
 				return false;
 			}
@@ -2503,7 +2465,6 @@ namespace DBMeasure
 		// Check if table is empty
 		public bool checkTableEmpty(string table)
 		{
-			string temp;
 			
 			try
 			{
@@ -2529,9 +2490,8 @@ namespace DBMeasure
 
 				dataReader.Close();
 			}
-			catch (System.Exception exceptionInfo)
+			catch (System.Exception)
 			{
-				temp = exceptionInfo.ToString();
 			}
 
 			return false;
@@ -2564,9 +2524,8 @@ namespace DBMeasure
 				if (checkFile("insert.sql"))
 					File.Delete("insert.sql");
 			}
-			catch (System.NullReferenceException exceptionInfo)
+			catch (System.NullReferenceException)
 			{
-				string errStr = exceptionInfo.ToString();
 			}
 		}
 	}
