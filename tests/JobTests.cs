@@ -130,8 +130,8 @@ public class JobTests
     {
         string name = "ix_arve_" + column;
         return system == Ui.MySql
-            ? Ui.Count(system, "SELECT COUNT(*) FROM information_schema.statistics WHERE table_schema = DATABASE() AND LOWER(index_name) = '" + name + "'")
-            : Ui.Count(system, "SELECT COUNT(*) FROM pg_indexes WHERE indexname = '" + name + "'");
+            ? Ui.Count(system, "SELECT COUNT(*) FROM information_schema.statistics WHERE table_schema = DATABASE() AND LOWER(index_name) = ?", name)
+            : Ui.Count(system, "SELECT COUNT(*) FROM pg_indexes WHERE indexname = ?", name);
     }
 
     [Theory, InlineData(Ui.MySql), InlineData(Ui.Postgres)]

@@ -165,21 +165,26 @@ static class Ui
         return File.ReadAllLines("results.txt").Skip(before).ToArray();
     }
 
-    // The database, read and changed through its own connection from conf.txt.
-    public static object Sql(string system, string sql)
+    // The database, read and changed through its own connection from conf.txt; values fill the
+    // query's ? marks in order.
+    public static object Sql(string system, string sql, params object[] values)
     {
         List<string> conf = File.ReadAllLines("conf.txt").ToList();
         using (var connection = new OdbcConnection(conf[conf.IndexOf("#" + system) + 1]))
         {
             connection.Open();
             using (var command = new OdbcCommand(sql, connection))
+            {
+                foreach (object value in values)
+                    command.Parameters.AddWithValue("?", value);
                 return command.ExecuteScalar();
+            }
         }
     }
 
-    public static long Count(string system, string sql)
+    public static long Count(string system, string sql, params object[] values)
     {
-        return Convert.ToInt64(Sql(system, sql));
+        return Convert.ToInt64(Sql(system, sql, values));
     }
 
     // Empty arve and arve_rida, with one arve row and its arve_rida row when filled.
